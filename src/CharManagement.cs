@@ -77,7 +77,7 @@ public class CharManagement : MonoBehaviour
     /// Index of the current seat within TurnOrder, not a player number. TurnSystem resets it to 0
     /// at each round wrap.
     /// </summary>
-    public int turnCount = 1;
+    public int turnCount = 0;
     private int roundCount = 1;
     /// <summary>
     /// Seat that led the current round. The rotation in TurnSystem moves it to the back and relies
@@ -388,6 +388,7 @@ public class CharManagement : MonoBehaviour
                     case 3: //Achievable
                         Player1.CharName.SetText("- THE MEDIC -");
                         Player1.PlayerArt.sprite = Medic;
+                        Player1.PlayerName = Player1.PlayerNameString.text;
                         Player1.healthCap = 3;
                         Player1.PlayerHealth = 3;
                         break;
@@ -403,6 +404,7 @@ public class CharManagement : MonoBehaviour
                     case 5: //Achievable
                         Player1.CharName.SetText("- THE CLIMBER -");
                         Player1.PlayerArt.sprite = Climber;
+                        Player1.PlayerName = Player1.PlayerNameString.text;
                         Player1.healthCap = 3;
                         Player1.PlayerHealth = 3;
                         break;
