@@ -70,7 +70,7 @@ public class SceneHost
     /// <summary>
     /// Calls Update on each script, then carries out a scene load that LoadScene asked for.
     /// </summary>
-    public List<string> Frame()
+    private List<string> Frame()
     {
         Call("Update");
         var lines = new List<string>();
